@@ -1,0 +1,5 @@
+[System.Serializable]
+public class Weapon : EquipItem
+{
+    public PlanetUtil.WeaponType wpType;
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Named indices into StatusScript.statable, past the ones SetStatable touches.
+/// </summary>
+public enum emStatus
+{
+    SEvent0 = 13,
+}
