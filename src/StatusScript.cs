@@ -681,8 +681,8 @@ public class StatusScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Level is stat 0, so the level data has to be rebuilt and recalculated before the new level
-    /// is read back.
+    /// Level is stat 0, so it is recalculated before CalcLevelData reads it, and the level data is
+    /// rebuilt and recalculated before the new level is read back.
     /// </summary>
     public void LevelUp()
     {
@@ -691,6 +691,7 @@ public class StatusScript : MonoBehaviour
         GameObject go = GameMgr.Instance.objMgr.BringObject(ObjectPoolManager.PoolType.Fx_LevelUp);
         go.GetComponent<GOLevelupFx>().tg = centerPos;
         stats[0].def += 1;
+        stats[0].Calc();
         status[11] = 0;
 
         CalcLevelData();

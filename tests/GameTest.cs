@@ -4,7 +4,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Every test starts from an empty world with a new GameMgr, as the example does.
+/// Every test starts from an empty world with a new GameMgr after its first frame, as the example does.
 /// </summary>
 public abstract class GameTest
 {
@@ -16,6 +16,7 @@ public abstract class GameTest
         EngineLoop.Clear();
         game = new GameObject("GameMgr").AddComponent<GameMgr>();
         player = game.player;
+        EngineLoop.Step(0f);
     }
 
     protected static void Run(float _seconds)
