@@ -144,7 +144,11 @@ public class MonsterTests : GameTest
 
         boss.cs.StartCoroutine(PlanetMonster.CoFemaleNagaBossSpeacialPattern(boss));
         Assert.Equal(4, volley.blts.Count);
-        Assert.True(volley.blts.All(b => b.GetComponent<GOBulletScript>() != null));
+        var first = volley.blts[0].GetComponent<GOBulletScript>().velocity;
+        var last = volley.blts[3].GetComponent<GOBulletScript>().velocity;
+        Assert.Equal(-10f, Mathf.Atan2(first.y, first.x) * Mathf.Rad2Deg, 3);
+        Assert.Equal(10f, Mathf.Atan2(last.y, last.x) * Mathf.Rad2Deg, 3);
+        Assert.Equal(5f, last.magnitude, 3);
 
         Run(1f);
         Assert.Same(volley, boss.specialSkill);
