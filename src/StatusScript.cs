@@ -360,14 +360,14 @@ public class StatusScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Reads the slot's skills from the weapon type of the current item. This assumes
-    /// items[nowWeapon] is a non-null Weapon.
+    /// Reads the slot's skills from the weapon type of the current item. With no weapon in the
+    /// current slot both buttons are disabled.
     /// </summary>
     void UpdateSkillButton()
     {
         for (int i = 0; i < 2; ++i)
         {
-            if (playerActiveSkill[(int)((Weapon)items[nowWeapon]).wpType, i] != null)
+            if (items[nowWeapon] != null && playerActiveSkill[(int)((Weapon)items[nowWeapon]).wpType, i] != null)
             {
                 //enable skill button
                 GameMgr.Instance.uiMgr.skill[i].SetSkill(true, playerActiveSkill[(int)((Weapon)items[nowWeapon]).wpType, i].icon);
@@ -405,6 +405,8 @@ public class StatusScript : MonoBehaviour
             GameMgr.Instance.playerData.items[(int)_type] = _item;
         }
 
+        int originWeapon = nowWeapon;
+
         #region equipStat
         // Only the active weapon or the armor changes stats. If the active weapon is removed, the
         // next occupied slot in cyclic order takes over.
@@ -414,7 +416,7 @@ public class StatusScript : MonoBehaviour
                 DeApplyItemPower(originItem);
             if (_item != null)
                 ApplyItemPower(_item);
-            else
+            else if (_type != PlanetUtil.ItemType.Armor)
             {
                 if (items[(nowWeapon + 1) % 3] != null)
                 {
@@ -435,13 +437,13 @@ public class StatusScript : MonoBehaviour
 
         #region passive
         // Passive skills follow the weapon type of the active slot, so they are swapped along with
-        // the weapon.
-        if ((int)_type == nowWeapon)
+        // the weapon, also when the removed weapon's slot was handed to the next one.
+        if ((int)_type == originWeapon)
         {
             if(originItem != null)
                 DeApplyPassiveSkill(((Weapon)originItem).wpType);
-            if(_item != null)
-                ApplyPassiveSkill(((Weapon)_item).wpType);
+            if(items[nowWeapon] != null)
+                ApplyPassiveSkill(((Weapon)items[nowWeapon]).wpType);
 
             UpdateSkillButton();
         }
@@ -454,6 +456,11 @@ public class StatusScript : MonoBehaviour
             {
                 GameMgr.Instance.uiMgr.weaponUI.ChangeWaeapon(_type, ((Weapon)_item).wpType);
                 //업데이트
+                if ((int)_type != nowWeapon && items[nowWeapon] != null)
+                {
+                    DeApplyPassiveSkill(((Weapon)items[nowWeapon]).wpType);
+                    DeApplyItemPower(items[nowWeapon]);
+                }
                 nowWeapon = ((int)_type + 2) % 3;
                 SwapWeapon();
             }
@@ -472,7 +479,7 @@ public class StatusScript : MonoBehaviour
 
     /// <summary>
     /// Moves to the next occupied slot in the order +1, then +2, modulo 3. If no other slot holds
-    /// an item it returns with nothing changed.
+    /// an item it returns with nothing changed. The passive skills go with the applied weapon.
     /// </summary>
     public void SwapWeapon()
     {
@@ -488,6 +495,10 @@ public class StatusScript : MonoBehaviour
         else
             return;
 
+        if (items[origin] != null && items[origin].isApplyed)
+            DeApplyPassiveSkill(((Weapon)items[origin]).wpType);
+        if (!items[nowWeapon].isApplyed)
+            ApplyPassiveSkill(((Weapon)items[nowWeapon]).wpType);
         DeApplyItemPower(items[origin]);
         ApplyItemPower(items[nowWeapon]);
         nowWeaponType = ((Weapon)items[nowWeapon]).wpType;

@@ -26,6 +26,12 @@ public class PlayerJobTests : GameTest
     }
 
     float MaxHp => player[PlanetUtil.CharacterStat.MaxHp];
+    float Damage => player.stats[2].final;
+
+    void AddPassive(PlanetUtil.WeaponType _type, float _damageAdd)
+    {
+        player.passiveSkills[(int)_type].Add(new PassiveSkill { buff = new Buff { buff = new[] { new Performance { type = (PlanetUtil.CharacterStat)2, add = _damageAdd } } } });
+    }
 
     [Fact]
     public void EquipChangesStatsAndRefusesBadSlotsAndTheSameItem()
@@ -47,11 +53,40 @@ public class PlayerJobTests : GameTest
         Assert.Equal(PlanetUtil.WeaponType.Handgun, game.uiMgr.weaponUI.slotTypes[1]);
         Assert.Same(gun, game.playerData.items[1]);
 
+        Assert.True(player.Equip(PlanetUtil.ItemType.Armor, null));
+        Assert.Equal(1, player.nowWeapon);
+        Assert.Equal(260f, MaxHp, 3);
+
         Assert.True(player.Equip(PlanetUtil.ItemType.Weapon1, null));
         Assert.Equal(0, player.nowWeapon);
         Assert.Equal(0, game.uiMgr.weaponUI.nowSlot);
         Assert.Equal((PlanetUtil.WeaponType)(-1), game.uiMgr.weaponUI.slotTypes[1]);
-        Assert.Equal(500f, MaxHp, 3);
+        Assert.Equal(250f, MaxHp, 3);
+    }
+
+    [Fact]
+    public void PassiveSkillsFollowTheActiveWeapon()
+    {
+        AddPassive(PlanetUtil.WeaponType.Rifle, 1f);
+        AddPassive(PlanetUtil.WeaponType.Handgun, 10f);
+        AddPassive(PlanetUtil.WeaponType.Shotgun, 100f);
+
+        player.Equip(PlanetUtil.ItemType.Weapon0, NewWeapon("rifle", PlanetUtil.WeaponType.Rifle, 0f));
+        Assert.Equal(41f, Damage);
+        player.Equip(PlanetUtil.ItemType.Weapon2, NewWeapon("shotgun", PlanetUtil.WeaponType.Shotgun, 0f));
+        Assert.Equal(140f, Damage);
+        player.SwapWeapon();
+        Assert.Equal(41f, Damage);
+        player.Equip(PlanetUtil.ItemType.Weapon1, NewWeapon("gun", PlanetUtil.WeaponType.Handgun, 0f));
+        Assert.Equal(50f, Damage);
+
+        player.Equip(PlanetUtil.ItemType.Weapon1, null);
+        Assert.Equal(2, player.nowWeapon);
+        Assert.Equal(140f, Damage);
+        player.Equip(PlanetUtil.ItemType.Weapon0, null);
+        player.Equip(PlanetUtil.ItemType.Weapon2, null);
+        Assert.Equal(40f, Damage);
+        Assert.False(game.uiMgr.skill[0].gameObject.activeSelf);
     }
 
     [Fact]
