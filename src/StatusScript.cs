@@ -66,7 +66,7 @@ public class StatusScript : MonoBehaviour
     }
     public float HpRate
     {
-        get { return status[7] / stats[1].final; }
+        get { return status[7] / stats[(int)PlanetUtil.CharacterStat.MaxHp].final; }
     }
     #endregion
 
@@ -195,7 +195,7 @@ public class StatusScript : MonoBehaviour
     {
         int level = (int)this[PlanetUtil.CharacterStat.Level];
         //체력
-        stats[1].def = 200f * Mathf.Pow(1.2f, level);
+        stats[(int)PlanetUtil.CharacterStat.MaxHp].def = 200f * Mathf.Pow(1.2f, level);
         //데미지
         stats[2].def = 35 + level * 5;
         //치명타
@@ -210,7 +210,7 @@ public class StatusScript : MonoBehaviour
             sum += t;
             t += 100;
         }
-            stats[26].def = sum;
+        stats[(int)PlanetUtil.CharacterStat.MaxExp].def = sum;
     }
 
 
@@ -220,7 +220,7 @@ public class StatusScript : MonoBehaviour
     /// </summary>
     public void StatReset()
     {
-        status[7] = (int)stats[1].final;
+        status[7] = (int)stats[(int)PlanetUtil.CharacterStat.MaxHp].final;
         status[8] = (int)stats[11].final;
         status[9] = (int)stats[17].final;
     }
@@ -327,7 +327,7 @@ public class StatusScript : MonoBehaviour
             v.Calc();
 
         status[8] = (int)stats[11].final;
-        status[7] = (int)(originHpRate * stats[1].final);
+        status[7] = (int)(originHpRate * stats[(int)PlanetUtil.CharacterStat.MaxHp].final);
     }
 
     #region skill
@@ -701,8 +701,8 @@ public class StatusScript : MonoBehaviour
 
         GameObject go = GameMgr.Instance.objMgr.BringObject(ObjectPoolManager.PoolType.Fx_LevelUp);
         go.GetComponent<GOLevelupFx>().tg = centerPos;
-        stats[0].def += 1;
-        stats[0].Calc();
+        stats[(int)PlanetUtil.CharacterStat.Level].def += 1;
+        stats[(int)PlanetUtil.CharacterStat.Level].Calc();
         status[11] = 0;
 
         CalcLevelData();
@@ -720,8 +720,7 @@ public class StatusScript : MonoBehaviour
     /// </summary>
     public virtual void Demage(float _dmg)
     {
-        float originHp = status[7];
-        status[7] = Mathf.Clamp(originHp - _dmg, 0, (int)stats[1].final);
+        status[7] = Mathf.Clamp(status[7] - _dmg, 0, (int)stats[(int)PlanetUtil.CharacterStat.MaxHp].final);
         if (name == "Player")
         {
             GameMgr.Instance.uiMgr.hpBar.SetParam(HpRate, (int)status[7], (int)this[PlanetUtil.CharacterStat.MaxHp], false);
