@@ -63,9 +63,9 @@ public static class PlanetMonster
 
         var datas2 = new MonsterDefSkill.Datas[1];
         datas2[0] = new MonsterDefSkill.Datas(1.2f, 1111, 7f, 12f);
-        Vector2[] v2s = new Vector2[1];
-        v2s[0] = new Vector2(10f, 1f);
-        var attackData1 = new MonsterDashSkill((BoxCollider2D)attackRange, datas2, v2s, 1.2f, 0.1f, 0.8f, new Vector2(1.05f, 1.3f), new Vector2(3.35f, 2.6f));
+        Vector2[] dashDatas = new Vector2[1];
+        dashDatas[0] = new Vector2(10f, 1f);
+        var attackData1 = new MonsterDashSkill((BoxCollider2D)attackRange, datas2, dashDatas, 1.2f, 0.1f, 0.8f, new Vector2(1.05f, 1.3f), new Vector2(3.35f, 2.6f));
 
         // The dash is added before the melee attack here and in the boss. Keep this order if skill
         // index matters to the caller.
@@ -264,8 +264,6 @@ public static class PlanetMonster
         var pms = findObj.GetComponent<MonsterStatusScript>();
         pms.Init();
 
-        var attackRange = pms.AttackRange;
-
         var datas = new MonsterDefSkill.Datas[1];
         datas[0] = new MonsterDefSkill.Datas(1f, 9999, 10f, 2f);
         var sd = new MonsterShotSkill.SubData[1];
@@ -331,12 +329,12 @@ public static class PlanetMonster
         datas2[1] = new MonsterDefSkill.Datas(1.6f, 2, 9f, 12f);
         datas2[2] = new MonsterDefSkill.Datas(1.8f, 2, 9f, 12f);
         datas2[3] = new MonsterDefSkill.Datas(1.4f, 2, 9f, 12f);
-        Vector2[] v2s = new Vector2[4];
-        v2s[0] = new Vector2(10f, 1f);
-        v2s[1] = new Vector2(10f, 1f);
-        v2s[2] = new Vector2(10f, 1f);
-        v2s[3] = new Vector2(10f, 1f);
-        var attackData1 = new MonsterDashSkill((BoxCollider2D)attackRange, datas2, v2s, 1.2f, 0.1f, 0.8f, new Vector2(1.05f, 1.3f), new Vector2(3.35f, 2.6f));
+        Vector2[] dashDatas = new Vector2[4];
+        dashDatas[0] = new Vector2(10f, 1f);
+        dashDatas[1] = new Vector2(10f, 1f);
+        dashDatas[2] = new Vector2(10f, 1f);
+        dashDatas[3] = new Vector2(10f, 1f);
+        var attackData1 = new MonsterDashSkill((BoxCollider2D)attackRange, datas2, dashDatas, 1.2f, 0.1f, 0.8f, new Vector2(1.05f, 1.3f), new Vector2(3.35f, 2.6f));
 
         var datas3 = new MonsterDefSkill.Datas[4];
         datas3[0] = new MonsterDefSkill.Datas(1f, 1, 3f, 3f);
@@ -345,16 +343,16 @@ public static class PlanetMonster
         datas3[3] = new MonsterDefSkill.Datas(1.4f, 1, 3f, 3f);
         // One count per phase, four in all, matching the four Datas entries. All four-phase skills
         // need four entries in each array.
-        var h = new int[] { 3, 3, 4, 6 };
-        var attackData2 = new MonsterMultiSkill((BoxCollider2D)attackRange, datas3, h, new Vector2(0.7f, 1.47f), new Vector2(2.25f, 2.39f));
+        var hitCounts = new int[] { 3, 3, 4, 6 };
+        var attackData2 = new MonsterMultiSkill((BoxCollider2D)attackRange, datas3, hitCounts, new Vector2(0.7f, 1.47f), new Vector2(2.25f, 2.39f));
 
         var datas4 = new MonsterDefSkill.Datas[4];
         datas4[0] = new MonsterDefSkill.Datas(1f, 1, 9f, 6f);
         datas4[1] = new MonsterDefSkill.Datas(1.1f, 1, 9f, 6f);
         datas4[2] = new MonsterDefSkill.Datas(1.2f, 1, 9f, 6f);
         datas4[3] = new MonsterDefSkill.Datas(1.4f, 5, 9f, 6f);
-        var h2 = new int[] { 1, 1, 2, 6 };
-        var attackData3 = new MonsterThrowSkill(ObjectPoolManager.PoolType.ThrowRock, datas4, h2);
+        var throwCounts = new int[] { 1, 1, 2, 6 };
+        var attackData3 = new MonsterThrowSkill(ObjectPoolManager.PoolType.ThrowRock, datas4, throwCounts);
 
         pms.AddSkill(attackData1);
         pms.AddSkill(attackData0);
@@ -544,8 +542,6 @@ public static class PlanetMonster
 
         var pms = findObj.GetComponent<MonsterStatusScript>();
         pms.Init();
-
-        var attackRange = pms.AttackRange;
 
         var datas = new MonsterDefSkill.Datas[4];
         datas[0] = new MonsterDefSkill.Datas(0.9f, 2, 10f, 3f);
