@@ -4,12 +4,6 @@ using UnityEngine.SceneManagement;
 
 public class DangerPerUIScript : MonoBehaviour
 {
-    public DangerPerUIScript()
-    {
-
-    }
-
-
     /// <summary>
     /// Shows the object only on stage3. Update checks this every frame, but it stops running once
     /// the object is inactive.
