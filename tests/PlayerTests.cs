@@ -14,11 +14,11 @@ public class PlayerTests : GameTest
         Assert.Equal(240f, player.status[7]);
         Assert.Equal("240 / 240", game.uiMgr.hpBar.GetComponent<UnityEngine.UI.Text>().text);
         Assert.Equal("0 / 100", game.uiMgr.expBar.GetComponent<UnityEngine.UI.Text>().text);
-        Assert.NotSame(game.dbMgr.playerStats[1], player.stats[1]);
+        Assert.NotSame(game.dbMgr.playerStats[(int)PlanetUtil.CharacterStat.MaxHp], player.stats[(int)PlanetUtil.CharacterStat.MaxHp]);
     }
 }
 
-public class PlayerJobTests : GameTest
+public class PlayerStatusTests : GameTest
 {
     static Weapon NewWeapon(string _name, PlanetUtil.WeaponType _type, float _maxHpAdd)
     {
