@@ -86,7 +86,7 @@ public class MonsterStatusScript : StatusScript
     /// </summary>
     public override void Demage(float _dmg)
     {
-        status[7] = Mathf.Clamp(status[7] - _dmg, 0, (int)stats[(int)PlanetUtil.CharacterStat.MaxHp].final);
+        status[7] = Mathf.Clamp(status[7] - _dmg, 0, (int)this[PlanetUtil.CharacterStat.MaxHp]);
         hpBar.SetParam(HpRate, (int)status[7], (int)this[PlanetUtil.CharacterStat.MaxHp], false);
         bHit = true;
 

@@ -66,7 +66,7 @@ public class StatusScript : MonoBehaviour
     }
     public float HpRate
     {
-        get { return status[7] / stats[(int)PlanetUtil.CharacterStat.MaxHp].final; }
+        get { return status[7] / this[PlanetUtil.CharacterStat.MaxHp]; }
     }
     #endregion
 
@@ -220,7 +220,7 @@ public class StatusScript : MonoBehaviour
     /// </summary>
     public void StatReset()
     {
-        status[7] = (int)stats[(int)PlanetUtil.CharacterStat.MaxHp].final;
+        status[7] = (int)this[PlanetUtil.CharacterStat.MaxHp];
         status[8] = (int)stats[11].final;
         status[9] = (int)stats[17].final;
     }
@@ -327,7 +327,7 @@ public class StatusScript : MonoBehaviour
             v.Calc();
 
         status[8] = (int)stats[11].final;
-        status[7] = (int)(originHpRate * stats[(int)PlanetUtil.CharacterStat.MaxHp].final);
+        status[7] = (int)(originHpRate * this[PlanetUtil.CharacterStat.MaxHp]);
     }
 
     #region skill
@@ -720,7 +720,7 @@ public class StatusScript : MonoBehaviour
     /// </summary>
     public virtual void Demage(float _dmg)
     {
-        status[7] = Mathf.Clamp(status[7] - _dmg, 0, (int)stats[(int)PlanetUtil.CharacterStat.MaxHp].final);
+        status[7] = Mathf.Clamp(status[7] - _dmg, 0, (int)this[PlanetUtil.CharacterStat.MaxHp]);
         if (name == "Player")
         {
             GameMgr.Instance.uiMgr.hpBar.SetParam(HpRate, (int)status[7], (int)this[PlanetUtil.CharacterStat.MaxHp], false);
